@@ -60,6 +60,7 @@ public class MainMenuChanged : MonoBehaviour {
 	private int mysound = 1;						// Mysound is used for if sound should be on or off
 	private bool esc;								// Check if you pressed escape
 	public GameObject textload;						// Textobject for load
+	public AnimationState soundBtnChangeAnim;		// Animation rewound by backBtnLevelWindowClick
 
 	void Awake()
 	{

@@ -36,6 +36,7 @@ public class MainMenuTruck : MonoBehaviour {
 	public GameObject n2;							// Text object level 2
 	public GameObject n3;							// Text object level 3
 	public GameObject back;							// Button to go back in main menu
+	public AnimationState soundBtnChangeAnim;		// Animation rewound by backBtnLevelWindowClick
 	
 	void Awake()
 	{}

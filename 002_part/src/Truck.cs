@@ -201,6 +201,7 @@ public class Truck : MonoBehaviour {
         ((GUIStyle)labels).font = (Font)Resources.Load("28 Days Later_0");
         // This is null if the object has no ConfigurableJoint.
         myJoint = (ConfigurableJoint)this.GetComponent("ConfigurableJoint");
+        sound = staticGameValues.sound;
         // Audio starts only when the static sound flag is exactly 1. Any other value leaves the
         // background and engine sources disabled.
         if (sound == 1)

@@ -334,7 +334,8 @@ public class firetruck : MonoBehaviour
         this.labels.fontSize = this.GetWidth(36f);
         this.labels.font = (Font)Resources.Load("28 Days Later_0");
         this.myJoint = (ConfigurableJoint)base.GetComponent("ConfigurableJoint");
-        // Only a value of 1 turns audio on. The static int defaults to 0.
+        // Only a value of 1, the menu's stored sound setting, turns audio on.
+        firetruck.sound = staticGameValues.sound;
         if (firetruck.sound == 1)
         {
             this.audioSourceBg.enabled = true;
