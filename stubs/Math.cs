@@ -1,6 +1,7 @@
 // Stand-in for Unity's value types (UnityEngine): vectors, rotations, rects, colours and Mathf, with
 // Unity's conventions (left-handed axes, Euler angles applied z, then x, then y, in degrees).
 using System;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -17,7 +18,7 @@ namespace UnityEngine
         public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public override string ToString() { return string.Format("({0:0.##}, {1:0.##}, {2:0.##})", x, y, z); }
+        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", x, y, z); }
     }
 
     public struct Quaternion
@@ -63,7 +64,7 @@ namespace UnityEngine
         public float x, y, width, height;
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
         public bool Contains(Vector2 point) { return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height; }
-        public override string ToString() { return string.Format("({0}, {1}, {2}, {3})", x, y, width, height); }
+        public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0}, {1}, {2}, {3})", x, y, width, height); }
     }
 
     public struct Color
