@@ -27,7 +27,10 @@ public class LevelRuleTests : Play
         Assert.False(Drawn("level-cmplted-frame"));
         Run("move kipplader 0 0 3" + edge + "1", "frames 2");
         Assert.False(Drawn("level-cmplted-frame"));
-        Run("move kipplader -" + edge + " 0 30", "frames 2");
+        Run("move kipplader " + edge + " 0 30", "frames 2");
+        Assert.True(Drawn("level-cmplted-frame"));
+        Tap("restart-btn-off");
+        Run("frames 2", "move kipplader -" + edge + " 0 30", "frames 2");
         Assert.True(Drawn("level-cmplted-frame"));
     }
 
