@@ -108,15 +108,7 @@ public class MainMenuChangedTests : Play
     public void M5_help_about_and_credits_overlays_hide_and_bring_back_the_back_button()
     {
         Boot("dumper");
-        foreach (var (open, screen, close) in new[] { ("nextpress1", "scr2", "Close1"), ("nextpress2", "scr4", "Close2"), ("nextpress3", "scr5", "Close3") })
-        {
-            Run("press " + open);
-            Assert.True(On(screen));
-            Assert.False(On("back"));
-            Run("press " + close);
-            Assert.False(On(screen));
-            Assert.True(On("back"));
-        }
+        Overlays();
     }
 
     [Fact]

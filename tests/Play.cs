@@ -59,6 +59,20 @@ public abstract class Play : IDisposable
     protected static string Timer() { return Object("timeTextUI").GetComponent<UnityEngine.UI.Text>().text; }
     protected static int Gear() { return (int)Scenes.Script.GetType().GetField("CurrentGear").GetValue(Scenes.Script); }
 
+    /// <summary>Each menu overlay (help, about, credits) opens over a hidden back button and closes.</summary>
+    protected static void Overlays()
+    {
+        foreach (var (open, screen, close) in new[] { ("nextpress1", "scr2", "Close1"), ("nextpress2", "scr4", "Close2"), ("nextpress3", "scr5", "Close3") })
+        {
+            Run("press " + open);
+            Assert.True(On(screen));
+            Assert.False(On("back"));
+            Run("press " + close);
+            Assert.False(On(screen));
+            Assert.True(On("back"));
+        }
+    }
+
     /// <summary>Taps the middle of the button drawn with that texture in the last pass; one frame.</summary>
     protected static void Tap(string texture)
     {

@@ -82,15 +82,7 @@ public class TruckMenuTests : Play
         Run("press leftpress1");
         Page(1);
 
-        foreach (var (open, screen, close) in new[] { ("nextpress1", "scr2", "Close1"), ("nextpress2", "scr4", "Close2"), ("nextpress3", "scr5", "Close3") })
-        {
-            Run("press " + open);
-            Assert.True(On(screen));
-            Assert.False(On("back"));
-            Run("press " + close);
-            Assert.False(On(screen));
-            Assert.True(On("back"));
-        }
+        Overlays();
     }
 
     [Theory]
