@@ -60,9 +60,10 @@ public static class Commands
         foreach (WheelCollider w in All<WheelCollider>())
             s.AppendLine("wheel " + w.name + ": motor " + w.motorTorque + ", brake " + w.brakeTorque + ", steer " + w.steerAngle);
         if (Scenes.Truck != null)
+        {
             s.AppendLine("camera at " + Scenes.Truck.transform.FindChild("Main Camera").position);
-        if (Scenes.Truck != null)
             s.AppendLine("gear " + Scenes.Script.GetType().GetField("CurrentGear").GetValue(Scenes.Script) + ", engine pitch " + Scenes.Truck.GetComponent<AudioSource>().pitch);
+        }
         foreach (Text t in All<Text>()) s.AppendLine("text " + t.name + ": " + t.text);
         foreach (AudioSource a in All<AudioSource>())
             s.AppendLine("audio " + a.name + ": " + (a.enabled ? "enabled" : "disabled") + (a.mute ? ", muted" : "") + (a.isPlaying ? ", playing" : "")
