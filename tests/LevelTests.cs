@@ -41,6 +41,7 @@ public class LevelTests : Play
     {
         Level(build, "unlockLevels=1");
         int n = Application.loadedLevel;
+        Assert.Equal(1, Pref("unltotal"));
         Run("move kipplader 0 0 30", "frames 2");
         Assert.True(Drawn("level-cmplted-frame"));
         Assert.Equal(n + 1, Pref("unltotal"));
@@ -120,8 +121,9 @@ public class LevelTests : Play
         Run("key escape", "frames 2");
         Assert.False(Drawn("pause-menu-frame"));
         Assert.Equal(1, Time.timeScale);
-        // The countdown goes on from where it stood, give or take the second it was in.
-        Assert.InRange(int.Parse(Timer().Replace(":", "")), before - 1, before);
+        // The countdown goes on from where it stood, and the engine sounds again.
+        Assert.Equal(before, int.Parse(Timer().Replace(":", "")));
+        Assert.False(Audio("audioSourceEngin").mute || Audio("audioSourceBg").mute);
 
         Run("key escape", "frames 1");
         Assert.True(Drawn("pause-menu-frame"));

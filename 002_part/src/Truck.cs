@@ -260,8 +260,8 @@ public class Truck : MonoBehaviour {
                 if (!ISComplete && !isCrashed){
                 isPaused = true;
                 ((Component)this).audio.Pause();
-                // Saves the frozen countdown time. Resume adds timeSinceLevelLoad minus this value
-                // to timeDuration: saved 41 and resumed at 41.5 adds 0.5.
+                // Saves the frozen countdown time. Resume adds startTime minus this value to
+                // timeDuration: both count whole seconds plus one, so a pause costs no time.
                 timer = startTime;
                 ((Component)((Component)this).transform).rigidbody.Sleep();
                 StartCoroutine(unityAD());
@@ -270,9 +270,9 @@ public class Truck : MonoBehaviour {
             else if (!ISComplete && !isCrashed) {
                     isPaused = false;
                     gmstate = gamestatetruck.play;
-                    // Adds the time spent on the pause screen to timeDuration. It mirrors the
+                    // Adds the countdown seconds passed while paused to timeDuration. It mirrors the
                     // Resume button in ShowDialog, so keep the two in step.
-                    timeDuration += Time.timeSinceLevelLoad - timer;
+                    timeDuration += startTime - timer;
                     audioSourceEngin.mute=false;
                     audioSourceBg.mute=false;
                 }
@@ -644,7 +644,7 @@ public class Truck : MonoBehaviour {
             if (UnityEngine.GUI.Button(new Rect((float)GetWidth((float)490), (float)GetHeight((float)280), (float)GetWidth((float)130), (float)GetHeight((float)50)), string.Empty, ResumeButtonStyle)) {
                 isPaused = false;
                 gmstate = gamestatetruck.play;
-                timeDuration += Time.timeSinceLevelLoad - timer;
+                timeDuration += startTime - timer;
                 audioSourceEngin.mute = false;
                 audioSourceBg.mute = false;
             }

@@ -157,7 +157,7 @@ public class dumperscript : MonoBehaviour
         esc = false;
         brakeactive = false;
 
-        if (RuntimeServices.EqualityOperator(PlayerPrefs.GetInt("unltotal"), null))
+        if (!PlayerPrefs.HasKey("unltotal"))
             PlayerPrefs.SetInt("unltotal", 1);
 
         dumVar.enabled = false;
@@ -313,9 +313,11 @@ public class dumperscript : MonoBehaviour
             {
                 isPaused = false;
                 gmstate = gamestate.play;
-                // Extends the limit by the level time passed since timer was saved. Example: timer
-                // 40 and level time 55 on resume raise 160 to 175.
-                timeDuration = timeDuration + Time.timeSinceLevelLoad - timer;
+                // Extends the limit by the countdown seconds passed since timer was saved, in the
+                // same units: startTime is frozen while paused, so a pause costs no time.
+                timeDuration = timeDuration + startTime - timer;
+                audioSourceEngin.mute = false;
+                audioSourceBg.mute = false;
                 AdsManager.SharedObject().HideBanner();
                 AdsManager.SharedObject().HideHeyzapInterstitial();
                 if (PlayerPrefs.GetInt("mysoundon") != 0)
@@ -636,7 +638,7 @@ public class dumperscript : MonoBehaviour
             brakeactive = true;
             int brakevalue = 60;
             FrontLeftWheel.brakeTorque = brakevalue;
-            FrontLeftWheel.brakeTorque = brakevalue;
+            FrontRightWheel.brakeTorque = brakevalue;
             BackLeftWheel.brakeTorque = brakevalue;
             BackRightWheel.brakeTorque = brakevalue;
             GUI.DrawTexture(btnBrakeRect, BrakeButtonNormalText);
@@ -660,8 +662,8 @@ public class dumperscript : MonoBehaviour
     public virtual void ShowDialog(Dialogs dialog)
     {
         audioSourceEngin.mute = true;
-        // Mutes engine and background on every pass while a dialog is up. Resume is the only path
-        // here that unmutes them.
+        // Mutes engine and background on every pass while a dialog is up. Resume, by its button
+        // or by Escape, unmutes them.
         audioSourceBg.mute = true;
 
         if (dialog == Dialogs.Success)
@@ -829,8 +831,8 @@ public class dumperscript : MonoBehaviour
                 isPaused = false;
                 esc = false;
                 gmstate = gamestate.play;
-                // Same extension as the Escape resume: the paused span is added to the limit.
-                timeDuration = timeDuration + Time.timeSinceLevelLoad - timer;
+                // Same extension as the Escape resume.
+                timeDuration = timeDuration + startTime - timer;
                 audioSourceEngin.mute = false;
                 audioSourceBg.mute = false;
                 if (PlayerPrefs.GetInt("mysoundon") == 0)

@@ -259,7 +259,7 @@ public class firetruck : MonoBehaviour
     public virtual void Start()
     {
         this.brakeactive = false;
-        if (RuntimeServices.EqualityOperator(PlayerPrefs.GetInt("unltotal"), null))
+        if (!PlayerPrefs.HasKey("unltotal"))
         {
             PlayerPrefs.SetInt("unltotal", 1);
         }
@@ -392,8 +392,8 @@ public class firetruck : MonoBehaviour
                     {
                         this.isPaused = true;
                         this.audio.Pause();
-                        // Records the elapsed seconds at the moment of pausing. Resume adds the
-                        // difference between now and this value to timeDuration.
+                        // Records the countdown's startTime at the moment of pausing. Resume adds
+                        // startTime minus this value, which is 0 as the pause froze startTime.
                         this.timer = this.startTime;
                         base.transform.rigidbody.Sleep();
                         base.StartCoroutine_Auto(this.unityAD());
@@ -404,7 +404,7 @@ public class firetruck : MonoBehaviour
             {
                 this.isPaused = false;
                 this.gmstate = gamestatenew.play;
-                this.timeDuration += (double)(Time.timeSinceLevelLoad - (float)this.timer);
+                this.timeDuration += (double)(this.startTime - this.timer);
                 this.audioSourceEngin.mute = false;
                 this.audioSourceBg.mute = false;
             }
@@ -822,7 +822,7 @@ public class firetruck : MonoBehaviour
                 {
                     this.isPaused = false;
                     this.gmstate = gamestatenew.play;
-                    this.timeDuration += (double)(Time.timeSinceLevelLoad - (float)this.timer);
+                    this.timeDuration += (double)(this.startTime - this.timer);
                     this.audioSourceEngin.mute = false;
                     this.audioSourceBg.mute = false;
                 }
