@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 using UnityEngine.UI;
 
 /// <summary>
@@ -134,11 +132,11 @@ public class Truck : MonoBehaviour {
             // First run only. Later code only ever raises this value, never lowers it.
             PlayerPrefs.SetInt("unltotal", 1);
         }
-        ((Behaviour)(object)dumVar).enabled = (false);
+        dumVar.enabled = false;
         viewchange = false;
         // A result or pause screen leaves timeScale at 0, and timeScale carries over into the
         // reloaded scene, so it is restored here.
-        Time.timeScale = (float)1;
+        Time.timeScale = 1;
         w = Screen.width;
         h = Screen.height;
         TrailerParked = false;
@@ -147,7 +145,7 @@ public class Truck : MonoBehaviour {
         isCrashed = false;
         timeOver = false;
         isParkingGear = true;
-        ((Component)this).rigidbody.centerOfMass = new Vector3((float)0, -0.5f, (float)0);
+        rigidbody.centerOfMass = new Vector3(0, -0.5f, 0);
         ForwardButtonNormalText = (Texture)Resources.Load("accelerator");
         ForwardButtonActiveText = (Texture)Resources.Load("accelerator");
         ParkingToggleBtn = (Texture)Resources.Load("parking");
@@ -159,46 +157,46 @@ public class Truck : MonoBehaviour {
         warningtexture = (Texture2D)Resources.Load("warning");
         levelfailedtxture = (Texture2D)Resources.Load("failed-frame");
         buttontexture = (Texture)Resources.Load("button");
-        ((GUIStyle)CameraButtonStyle).normal.background = (Texture2D)Resources.Load("camera");
-        ((GUIStyle)CameraButtonStyle).hover.background = (Texture2D)Resources.Load("camera");
-        ((GUIStyle)CameraButtonStyle).active.background = (Texture2D)Resources.Load("camera");
+        CameraButtonStyle.normal.background = (Texture2D)Resources.Load("camera");
+        CameraButtonStyle.hover.background = (Texture2D)Resources.Load("camera");
+        CameraButtonStyle.active.background = (Texture2D)Resources.Load("camera");
         diconnectbodysounds = (AudioClip)Resources.Load("Glass_Break-jane_doe-958181291");
         enginstartsound = (AudioClip)Resources.Load("Cargo_truck_start");
         Idlesound = (AudioClip)Resources.Load("EngineIdle");
         LevelPausedTexture = (Texture2D)Resources.Load("pause-menu-frame");
-        ((GUIStyle)RestartButtonStyle).normal.background = (Texture2D)Resources.Load("restart-btn-off");
-        ((GUIStyle)RestartButtonStyle).hover.background = (Texture2D)Resources.Load("restart-btn-on");
-        ((GUIStyle)RestartButtonStyle).active.background = (Texture2D)Resources.Load("restart-btn-on");
-        ((GUIStyle)LevelsButtonStyle).normal.background = (Texture2D)Resources.Load("main-menu-btn-off");
-        ((GUIStyle)LevelsButtonStyle).hover.background = (Texture2D)Resources.Load("main-menu-btn-on");
-        ((GUIStyle)LevelsButtonStyle).active.background = (Texture2D)Resources.Load("main-menu-btn-on");
-        ((GUIStyle)NextButtonStyle).normal.background = (Texture2D)Resources.Load("next-btn-off");
-        ((GUIStyle)NextButtonStyle).hover.background = (Texture2D)Resources.Load("next-btn-on");
-        ((GUIStyle)NextButtonStyle).active.background = (Texture2D)Resources.Load("next-btn-on");
-        ((GUIStyle)PausedButtonStyle).normal.background = (Texture2D)Resources.Load("pause");
-        ((GUIStyle)PausedButtonStyle).hover.background = (Texture2D)Resources.Load("pause");
-        ((GUIStyle)PausedButtonStyle).active.background = (Texture2D)Resources.Load("pause");
-        ((GUIStyle)ResumeButtonStyle).normal.background = (Texture2D)Resources.Load("resume-btn-off");
-        ((GUIStyle)ResumeButtonStyle).hover.background = (Texture2D)Resources.Load("resume-btn-on");
-        ((GUIStyle)ResumeButtonStyle).active.background = (Texture2D)Resources.Load("resume-btn-on");
+        RestartButtonStyle.normal.background = (Texture2D)Resources.Load("restart-btn-off");
+        RestartButtonStyle.hover.background = (Texture2D)Resources.Load("restart-btn-on");
+        RestartButtonStyle.active.background = (Texture2D)Resources.Load("restart-btn-on");
+        LevelsButtonStyle.normal.background = (Texture2D)Resources.Load("main-menu-btn-off");
+        LevelsButtonStyle.hover.background = (Texture2D)Resources.Load("main-menu-btn-on");
+        LevelsButtonStyle.active.background = (Texture2D)Resources.Load("main-menu-btn-on");
+        NextButtonStyle.normal.background = (Texture2D)Resources.Load("next-btn-off");
+        NextButtonStyle.hover.background = (Texture2D)Resources.Load("next-btn-on");
+        NextButtonStyle.active.background = (Texture2D)Resources.Load("next-btn-on");
+        PausedButtonStyle.normal.background = (Texture2D)Resources.Load("pause");
+        PausedButtonStyle.hover.background = (Texture2D)Resources.Load("pause");
+        PausedButtonStyle.active.background = (Texture2D)Resources.Load("pause");
+        ResumeButtonStyle.normal.background = (Texture2D)Resources.Load("resume-btn-off");
+        ResumeButtonStyle.hover.background = (Texture2D)Resources.Load("resume-btn-on");
+        ResumeButtonStyle.active.background = (Texture2D)Resources.Load("resume-btn-on");
         // Layout coordinates are written for an 800x480 design and scaled to the real screen. On a
         // 1280-wide screen, GetWidth(720) is 720/800 of 1280, which is 1152.
-        btnForwardRect = new Rect((float)GetWidth((float)720), (float)GetHeight((float)335), (float)GetWidth((float)60), (float)GetHeight((float)139));
-        btnForwardRect1 = new Rect((float)GetWidth((float)720), (float)GetHeight((float)350), (float)GetWidth((float)60), (float)GetHeight((float)125));
-        btnBackwardRect = new Rect((float)GetWidth((float)180), (float)GetHeight((float)40), (float)GetWidth((float)150), (float)GetHeight((float)69));
-        tglbtnParkingRect = new Rect((float)GetWidth((float)660), (float)GetHeight((float)180), (float)GetWidth((float)130), (float)GetHeight((float)130));
-        btnBrakeRect=new Rect((float)GetWidth((float)550), (float)GetHeight((float)405), (float)GetWidth((float)150), (float)GetHeight((float)69));
-        btnBrakeRect1=new Rect((float)GetWidth((float)550), (float)GetHeight((float)415), (float)GetWidth((float)150), (float)GetHeight((float)59));
-        GroupRect = new Rect((float)0, (float)0, (float)GetWidth((float)800), (float)GetHeight((float)480));
+        btnForwardRect = new Rect(GetWidth(720), GetHeight(335), GetWidth(60), GetHeight(139));
+        btnForwardRect1 = new Rect(GetWidth(720), GetHeight(350), GetWidth(60), GetHeight(125));
+        btnBackwardRect = new Rect(GetWidth(180), GetHeight(40), GetWidth(150), GetHeight(69));
+        tglbtnParkingRect = new Rect(GetWidth(660), GetHeight(180), GetWidth(130), GetHeight(130));
+        btnBrakeRect=new Rect(GetWidth(550), GetHeight(405), GetWidth(150), GetHeight(69));
+        btnBrakeRect1=new Rect(GetWidth(550), GetHeight(415), GetWidth(150), GetHeight(59));
+        GroupRect = new Rect(0, 0, GetWidth(800), GetHeight(480));
         // Unlike the other rects, this one uses raw pixels and is not scaled.
-        DialogBoxRect = new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 250), (float)300, (float)300);
-        CameraRect = new Rect((float)GetWidth((float)730), (float)GetHeight((float)10), (float)GetWidth((float)60), (float)GetHeight((float)59));
-        pauseRect = new Rect((float)GetWidth((float)10), (float)GetHeight((float)10), (float)GetWidth((float)60), (float)GetHeight((float)59));
+        DialogBoxRect = new Rect(Screen.width / 2 - 380, Screen.height / 2 - 250, 300, 300);
+        CameraRect = new Rect(GetWidth(730), GetHeight(10), GetWidth(60), GetHeight(59));
+        pauseRect = new Rect(GetWidth(10), GetHeight(10), GetWidth(60), GetHeight(59));
         CameraViewChanged = false;
         cameraCurrentView = CameraAnglestruck.Normal;
-        ((GUIStyle)labels).normal.textColor = Color.black;
-        ((GUIStyle)labels).fontSize = GetWidth((float)36);
-        ((GUIStyle)labels).font = (Font)Resources.Load("28 Days Later_0");
+        labels.normal.textColor = Color.black;
+        labels.fontSize = GetWidth(36);
+        labels.font = (Font)Resources.Load("28 Days Later_0");
         // This is null if the object has no ConfigurableJoint.
         myJoint = (ConfigurableJoint)this.GetComponent("ConfigurableJoint");
         sound = staticGameValues.sound;
@@ -206,8 +204,8 @@ public class Truck : MonoBehaviour {
         // background and engine sources disabled.
         if (sound == 1)
         {
-            ((Behaviour)audioSourceBg).enabled = (true);
-            ((Component)this).audio.PlayOneShot(enginstartsound);
+            audioSourceBg.enabled = true;
+            audio.PlayOneShot(enginstartsound);
         }
         // The engine loop is enabled 1.9 s later, so it does not overlap the start clip.
         Invoke("delayForSound", 1.9f);
@@ -216,13 +214,13 @@ public class Truck : MonoBehaviour {
     public virtual void delayForSound() {
         if (sound == 1)
         {
-            ((Behaviour)audioSourceEngin).enabled = (true);
+            audioSourceEngin.enabled = true;
         }
     }
 
     public virtual void Update() {
         GameObject parkingarea = GameObject.Find("parkingarea");
-        GameObject kayak = GameObject.Find("kipplader");
+        GameObject kipplader = GameObject.Find("kipplader");
        int brkTorq;
 
 
@@ -233,21 +231,21 @@ public class Truck : MonoBehaviour {
             if (brakeactive) {
             brakelight1.active=true;
             brakelight2.active=true;
-            brkTorq = ( 60);
-            FrontLeftWheel.brakeTorque = (float)brkTorq;
-					FrontRightWheel.brakeTorque = (float)brkTorq;
-					BackLeftWheel.brakeTorque = (float)brkTorq;
-					BackRightWheel.brakeTorque = (float)brkTorq;
+            brkTorq = 60;
+            FrontLeftWheel.brakeTorque = brkTorq;
+					FrontRightWheel.brakeTorque = brkTorq;
+					BackLeftWheel.brakeTorque = brkTorq;
+					BackRightWheel.brakeTorque = brkTorq;
                     brakeactive = false;
         }
                     else
                     {
                     brakelight1.active=false;
             brakelight2.active=false;
-                        FrontLeftWheel.brakeTorque = ( 0);
-						FrontRightWheel.brakeTorque = ( 0);
-						BackLeftWheel.brakeTorque = ( 0);
-					    BackRightWheel.brakeTorque = ( 0);
+                        FrontLeftWheel.brakeTorque = 0;
+						FrontRightWheel.brakeTorque = 0;
+						BackLeftWheel.brakeTorque = 0;
+					    BackRightWheel.brakeTorque = 0;
                     }
 
         
@@ -259,11 +257,11 @@ public class Truck : MonoBehaviour {
             if (gmstate == gamestatetruck.play) {
                 if (!ISComplete && !isCrashed){
                 isPaused = true;
-                ((Component)this).audio.Pause();
+                audio.Pause();
                 // Saves the frozen countdown time. Resume adds startTime minus this value to
                 // timeDuration: both count whole seconds plus one, so a pause costs no time.
                 timer = startTime;
-                ((Component)((Component)this).transform).rigidbody.Sleep();
+                transform.rigidbody.Sleep();
                 StartCoroutine(unityAD());
             }
             }
@@ -277,19 +275,19 @@ public class Truck : MonoBehaviour {
                     audioSourceBg.mute=false;
                 }
         }
-        ((Component)this).rigidbody.drag = ((Component)this).rigidbody.velocity.magnitude / (float)250;
+        rigidbody.drag = rigidbody.velocity.magnitude / 250;
         // This is the average front-wheel rpm times the current ratio: 100 rpm at ratio 4 gives
         // 400. GearRatio must be non-empty and CurrentGear must be a valid index into it.
-        EngineRPM = ((FrontLeftWheel.rpm + FrontRightWheel.rpm) / (float)2) * GearRatio[CurrentGear];
+        EngineRPM = ((FrontLeftWheel.rpm + FrontRightWheel.rpm) / 2) * GearRatio[CurrentGear];
         ShiftGears();
-        ((Component)this).audio.pitch = (Mathf.Abs(EngineRPM / MaxEngineRPM) + 1f);
-        if (((Component)this).audio.pitch > 2f) {
-            ((Component)this).audio.pitch = 2f;
+        audio.pitch = (Mathf.Abs(EngineRPM / MaxEngineRPM) + 1f);
+        if (audio.pitch > 2f) {
+            audio.pitch = 2f;
         }
         // The level is complete once "kipplader" is within 0.8 units of "parkingarea" on both x
         // and z. The edges count as inside, and height is ignored. Both objects are found by name
         // every frame and must exist.
-        if (!((float)kayak.transform.position.x > (float)parkingarea.transform.position.x + (float)0.8f) && !((float)kayak.transform.position.x < parkingarea.transform.position.x - (float)0.8f) && !((float)kayak.transform.position.z > (float)parkingarea.transform.position.z + (float)0.8f) && !((float)kayak.transform.position.z < parkingarea.transform.position.z - (float)0.8f)) {
+        if (!(kipplader.transform.position.x > parkingarea.transform.position.x + 0.8f) && !(kipplader.transform.position.x < parkingarea.transform.position.x - 0.8f) && !(kipplader.transform.position.z > parkingarea.transform.position.z + 0.8f) && !(kipplader.transform.position.z < parkingarea.transform.position.z - 0.8f)) {
             levelCompleted = true;
         }
         // Only the front wheels get drive. With torque 50, ratio 2 and simplevaue 1, each wheel
@@ -301,13 +299,13 @@ public class Truck : MonoBehaviour {
         FrontRightWheel.steerAngle = 7 * xAxis;
         // A new blink coroutine starts on every frame the wheels are turned, so several can be
         // waiting at once.
-        if (!((double)FrontLeftWheel.steerAngle >= 0)) {
+        if (!(FrontLeftWheel.steerAngle >= 0)) {
             blinking();
         }
         else {
             leftturn.active = false;
         }
-        if (!((double)FrontRightWheel.steerAngle <= 0)) {
+        if (!(FrontRightWheel.steerAngle <= 0)) {
             blinking1();
         }
         else {
@@ -319,28 +317,19 @@ public class Truck : MonoBehaviour {
         FrontRightWheel.brakeTorque = brakevaue;
         BackLeftWheel.brakeTorque = brakevaue;
         BackRightWheel.brakeTorque = brakevaue;
-        int touchCount = Input.touchCount;
-        dumperTouchTracker tracker;
         // Clean runs on every tracker before this frame's touches are read. Trackers whose isDirty
         // is still false afterwards are ended below.
-        foreach(object item in trackers){
-        object o = item;
-        if (!(o is dumperTouchTracker)) o = RuntimeServices.Coerce(o, typeof(dumperTouchTracker));
-        tracker = (dumperTouchTracker)o;       
-        tracker.Clean();
-        
+        foreach (dumperTouchTracker tracker in trackers) {
+            tracker.Clean();
         }
         dumperTouchTracker tracker1;
-        Touch touch;
         int i = 0;
         Touch[] touches = Input.touches;
-        for (int length = ((Array)touches).Length; i < length; ++i) {
+        for (int length = touches.Length; i < length; ++i) {
 
             // A Hashtable returns null for a missing key, and an ended finger's entry is null as
             // well. Either way a new tracker is started.
-            object o1 = trackerLookup[(object)touches[i].fingerId];
-                if (!(o1 is dumperTouchTracker)) o1 = RuntimeServices.Coerce(o1, typeof(dumperTouchTracker));
-                tracker1 = (dumperTouchTracker)o1;
+            tracker1 = (dumperTouchTracker)trackerLookup[touches[i].fingerId];
 
             
             if (tracker1 != null) {    
@@ -354,22 +343,12 @@ public class Truck : MonoBehaviour {
         // Trackers to end go into a separate list first, because removing from trackers while
         // enumerating it would throw.
         ArrayList arrayList = new ArrayList();
-        dumperTouchTracker tracker2;
-        foreach (object item2 in trackers) {
-            object o2 = item2;
-            if (!(o2 is dumperTouchTracker)) o2 = RuntimeServices.Coerce(o2, typeof(dumperTouchTracker));
-            tracker2 = (dumperTouchTracker)o2;
-            
+        foreach (dumperTouchTracker tracker2 in trackers) {
             if (!tracker2.isDirty) {
-                arrayList.Add((object)tracker2);
+                arrayList.Add(tracker2);
             }
         }
-        dumperTouchTracker tracker3;
-        foreach (object item3 in arrayList) {
-            object o3 = item3;
-            if (!(o3 is dumperTouchTracker)) o3 = RuntimeServices.Coerce(o3, typeof(dumperTouchTracker));
-            tracker3 = (dumperTouchTracker)o3;
-            
+        foreach (dumperTouchTracker tracker3 in arrayList) {
             this.EndTracking(tracker3);
         }
     }
@@ -379,15 +358,14 @@ public class Truck : MonoBehaviour {
     /// run on its next pass.
     /// </summary>
     public virtual void OnCollisionEnter(Collision collision) {
-        Collision collision1 = collision;
         int i = 0;
-        ContactPoint[] contacts = collision1.contacts;
-        for (int length = ((Array)contacts).Length; i < length; ++i) {
-            ContactPoint ContactPoint = contacts[i];
-            if (ContactPoint.otherCollider.tag.Equals("trafic")) {
+        ContactPoint[] contacts = collision.contacts;
+        for (int length = contacts.Length; i < length; ++i) {
+            ContactPoint contactPoint = contacts[i];
+            if (contactPoint.otherCollider.tag.Equals("trafic")) {
                 isCrashed = true;
             }
-            if (ContactPoint.otherCollider.tag.Equals("trafic")) {
+            if (contactPoint.otherCollider.tag.Equals("trafic")) {
                 isCrashed = true;
             }
         }
@@ -395,17 +373,17 @@ public class Truck : MonoBehaviour {
 
     public virtual dumperTouchTracker BeginTracking(Touch touch) {
         dumperTouchTracker tracker;
-        trackers.Add((object)(tracker = new dumperTouchTracker(touch)));
-        trackerLookup[(object)touch.fingerId]=(object)tracker;
+        trackers.Add(tracker = new dumperTouchTracker(touch));
+        trackerLookup[touch.fingerId]=tracker;
         return tracker;
     }
 
     public virtual void EndTracking(dumperTouchTracker tracker) {
         tracker.End();
-        trackers.Remove((object)tracker);
+        trackers.Remove(tracker);
         // The key is kept with a null value rather than removed. The lookup above treats null as
         // "not tracked".
-        trackerLookup[(object)tracker.fingerId]=((object)(null));
+        trackerLookup[tracker.fingerId]=null;
     }
 
     /// <summary>
@@ -416,27 +394,24 @@ public class Truck : MonoBehaviour {
     {
         this.showgui();
         // Etimer holds the seconds left: a duration of 160 and a startTime of 41 give 119.
-        this.Etimer = (int)(this.timeDuration - (double)this.startTime);
+        this.Etimer = (int)(this.timeDuration - this.startTime);
     }
 
     public virtual void showgui() {
         if (gmstate == gamestatetruck.play) {
             playstate();
-            Time.timeScale = (float)1;
-            object o = (object)(dumpertuchsteering)this.GetComponent(typeof(dumpertuchsteering));
-            if (!(o is Behaviour)) o = RuntimeServices.Coerce(o, typeof(Behaviour));
-            ((Behaviour)o).enabled = (true);
+            Time.timeScale = 1;
+            ((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = true;
             timeCanvas.SetActive(true);
         }
         // This branch runs on every OnGUI pass while levelCompleted stays true, so the saves
         // repeat. Only the isDeathAds block runs once.
         if (levelCompleted && !isCrashed && !isPaused) {
-            Time.timeScale = (float)0;
-            ((Component)((Component)this).transform).rigidbody.Sleep();
+            Time.timeScale = 0;
+            transform.rigidbody.Sleep();
             PlayerPrefs.SetInt(Application.loadedLevelName, score);
             // On build index 3 this writes key "LockedLevel4" with value 4.
-            PlayerPrefs.SetInt(
-    RuntimeServices.op_Addition("LockedLevel" , (object) (Application.loadedLevel + 1)), Application.loadedLevel + 1);
+            PlayerPrefs.SetInt("LockedLevel" + (Application.loadedLevel + 1), Application.loadedLevel + 1);
             
             // unltotal is only ever raised, to one past the current build index.
             if (PlayerPrefs.GetInt("unltotal") > Application.loadedLevel)
@@ -447,10 +422,8 @@ public class Truck : MonoBehaviour {
                 PlayerPrefs.SetInt("unltotal", Application.loadedLevel + 1);
             }
             PlayerPrefs.Save();
-            score = (int)(this.timeDuration - (float)this.startTime);
-            object o = (object)(dumpertuchsteering)this.GetComponent(typeof(dumpertuchsteering));
-            if (!(o is Behaviour)) o = RuntimeServices.Coerce(o, typeof(Behaviour));
-            ((Behaviour)o).enabled = (false);
+            score = (int)(this.timeDuration - this.startTime);
+            ((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
             timeCanvas.SetActive(false);
             gmstate = gamestatetruck.nonplay;
             if (isDeathAds) {
@@ -465,14 +438,12 @@ public class Truck : MonoBehaviour {
                 isDeathAds = false;
             }
             ShowDialog(Dialogstruck.Success);
-            ((Component)this).audio.Pause();
+            audio.Pause();
         }
         else if (isCrashed && !isPaused && !levelCompleted) {
-            ((Component)this).rigidbody.Sleep();
-            Time.timeScale = (float)0;
-            object o = (object)(dumpertuchsteering)this.GetComponent(typeof(dumpertuchsteering));
-            if (!(o is Behaviour)) o = RuntimeServices.Coerce(o, typeof(Behaviour));
-            ((Behaviour)o).enabled = (false);
+            rigidbody.Sleep();
+            Time.timeScale = 0;
+            ((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
             timeCanvas.SetActive(false);
             if (isDeathAds) {
                 StartCoroutine(HazAppAD());
@@ -484,12 +455,12 @@ public class Truck : MonoBehaviour {
         if (!isCrashed && !isPaused && !levelCompleted) {
             // Whole seconds since load plus one, truncated: 12.7 s gives 13. It stops advancing
             // while crashed, paused or complete, which freezes the countdown.
-            startTime = (int)((double)Time.timeSinceLevelLoad + (double)1);
+            startTime = (int)((double)Time.timeSinceLevelLoad + 1);
         }
         // Time runs out once startTime reaches timeDuration. With 160, that is at about 159 s of
         // unpaused play.
         if (startTime < timeDuration) {
-            ((GUIStyle)labels).fontSize = TimerFormat.getFontSize(20);
+            labels.fontSize = TimerFormat.getFontSize(20);
             if (!ISComplete && !isPaused && !isCrashed) {
                 timeTextUI.text = TimerFormat.FormatTime(this.Etimer);
             }
@@ -498,13 +469,11 @@ public class Truck : MonoBehaviour {
             timeOver = true;
         }
         if (timeOver && !isCrashed) {
-            ((Component)((Component)this).transform).rigidbody.Sleep();
+            transform.rigidbody.Sleep();
 
-            object o = (object)(dumpertuchsteering)this.GetComponent(typeof(dumpertuchsteering));
-            if (!(o is Behaviour)) o = RuntimeServices.Coerce(o, typeof(Behaviour));
-            ((Behaviour)o).enabled = (false);
+            ((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
             timeCanvas.SetActive(false);
-            Time.timeScale = (float)0;
+            Time.timeScale = 0;
             gmstate = gamestatetruck.nonplay;
             if (isDeathAds) {
 
@@ -513,7 +482,7 @@ public class Truck : MonoBehaviour {
             }
 
             ShowDialog(Dialogstruck.TimeOver);
-            ((Component)this).audio.Pause();
+            audio.Pause();
         }
         // The pause screen is not shown once time is over or the truck has crashed, so those
         // screens take priority.
@@ -522,16 +491,14 @@ public class Truck : MonoBehaviour {
            
 
 
-            ((Component)((Component)this).transform).rigidbody.Sleep();
-                        Time.timeScale = (float)0;
-            object o = (object)(dumpertuchsteering)this.GetComponent(typeof(dumpertuchsteering));
-            if (!(o is Behaviour)) o = RuntimeServices.Coerce(o, typeof(Behaviour));
-            ((Behaviour)o).enabled = (false);
+            transform.rigidbody.Sleep();
+                        Time.timeScale = 0;
+            ((dumpertuchsteering)GetComponent(typeof(dumpertuchsteering))).enabled = false;
             timeCanvas.SetActive(false);
 
             gmstate = gamestatetruck.nonplay;
             ShowDialog(Dialogstruck.Paused);
-            ((Component)this).audio.Pause();
+            audio.Pause();
         }
     }
 
@@ -540,20 +507,20 @@ public class Truck : MonoBehaviour {
     }
 
     public virtual void playstate() {
-        if (((Component)this).audio.isPlaying == false) {
-            ((Component)this).audio.Play();
+        if (audio.isPlaying == false) {
+            audio.Play();
         }
         if (ForwardButtonPressed) {
-            GUI.DrawTexture(btnForwardRect1, (Texture)ForwardButtonActiveText);
+            GUI.DrawTexture(btnForwardRect1, ForwardButtonActiveText);
         }
         else {
-            GUI.DrawTexture(btnForwardRect, (Texture)ForwardButtonNormalText);
+            GUI.DrawTexture(btnForwardRect, ForwardButtonNormalText);
         }
         if (isParkingGear) {
-            GUI.DrawTexture(tglbtnParkingRect, (Texture)ParkingToggleBtn);
+            GUI.DrawTexture(tglbtnParkingRect, ParkingToggleBtn);
         }
         else {
-            GUI.DrawTexture(tglbtnParkingRect, (Texture)ReverseToggleBtn);
+            GUI.DrawTexture(tglbtnParkingRect, ReverseToggleBtn);
         }
         // The brake torque is also written here, during OnGUI. The RepeatButton's return value is
         // not used; it only draws the pressed look.
@@ -561,25 +528,25 @@ public class Truck : MonoBehaviour {
             brakeactive=true;
             
 
-            int brkTorq = ( 60);
-            FrontLeftWheel.brakeTorque = (float)brkTorq;
-			FrontRightWheel.brakeTorque = (float)brkTorq;
-			BackLeftWheel.brakeTorque = (float)brkTorq;
-			BackRightWheel.brakeTorque = (float)brkTorq;
+            int brkTorq = 60;
+            FrontLeftWheel.brakeTorque = brkTorq;
+			FrontRightWheel.brakeTorque = brkTorq;
+			BackLeftWheel.brakeTorque = brkTorq;
+			BackRightWheel.brakeTorque = brkTorq;
            
 
-            GUI.RepeatButton(btnBrakeRect1, (Texture)BrakeButtonActiveText);
+            GUI.RepeatButton(btnBrakeRect1, BrakeButtonActiveText);
         }
         else {
-            GUI.DrawTexture(btnBrakeRect, (Texture)BrakeButtonNormalText);
+            GUI.DrawTexture(btnBrakeRect, BrakeButtonNormalText);
         }
         // Follows the same pause steps as Escape in Update. showgui then switches to the pause
         // screen because isPaused is set.
         if (GUI.Button(pauseRect, string.Empty, PausedButtonStyle)) {
             isPaused = true;
-            ((Component)this).audio.Pause();
+            audio.Pause();
             timer = startTime;
-            ((Component)((Component)this).transform).rigidbody.Sleep();
+            transform.rigidbody.Sleep();
             StartCoroutine(unityAD());
         }
         GUI.skin = mainskin;
@@ -595,16 +562,16 @@ public class Truck : MonoBehaviour {
         audioSourceBg.mute=true;
         if (dialog == Dialogstruck.Success) {
             GUI.BeginGroup(GroupRect);
-            GUI.DrawTexture(new Rect((float)GetWidth((float)100), (float)GetHeight((float)90), (float)GetWidth((float)580), (float)GetHeight((float)334)), (Texture)TitleTexture);
-            if (UnityEngine.GUI.Button(new Rect((float)GetWidth((float)330), (float)GetHeight((float)280), (float)GetWidth((float)130), (float)GetHeight((float)50)), string.Empty, LevelsButtonStyle)) {
+            GUI.DrawTexture(new Rect(GetWidth(100), GetHeight(90), GetWidth(580), GetHeight(334)), TitleTexture);
+            if (GUI.Button(new Rect(GetWidth(330), GetHeight(280), GetWidth(130), GetHeight(50)), string.Empty, LevelsButtonStyle)) {
                 Application.LoadLevel("newmenu");
             }
-            if (UnityEngine.GUI.Button(new Rect((float)GetWidth((float)170), (float)GetHeight((float)280), (float)GetWidth((float)130), (float)GetHeight((float)50)), string.Empty, RestartButtonStyle)) {
+            if (GUI.Button(new Rect(GetWidth(170), GetHeight(280), GetWidth(130), GetHeight(50)), string.Empty, RestartButtonStyle)) {
                 Application.LoadLevel(Application.loadedLevelName);
             }
             // Loads the next build index, so the build must contain a scene after this one.
             // selectedLevel is advanced to match.
-            if (UnityEngine.GUI.Button(new Rect((float)GetWidth((float)490), (float)GetHeight((float)280), (float)GetWidth((float)130), (float)GetHeight((float)50)), string.Empty, NextButtonStyle)) {
+            if (GUI.Button(new Rect(GetWidth(490), GetHeight(280), GetWidth(130), GetHeight(50)), string.Empty, NextButtonStyle)) {
                 PlayerPrefs.SetInt("selectedLevel",PlayerPrefs.GetInt("selectedLevel")+1);
                 Application.LoadLevel(Application.loadedLevel + 1);
             }
@@ -612,26 +579,26 @@ public class Truck : MonoBehaviour {
         }
         else if (dialog == Dialogstruck.Crashed) {
             GUI.BeginGroup(GroupRect);
-            GUI.DrawTexture(new Rect((float)GetWidth((float)100), (float)GetHeight((float)90), (float)GetWidth((float)580), (float)GetHeight((float)334)), (Texture)levelfailedtxture);
-            if (UnityEngine.GUI.Button(new Rect((float)GetWidth((float)250), (float)GetHeight((float)280), (float)GetWidth((float)130), (float)GetHeight((float)50)), string.Empty, RestartButtonStyle)) {
+            GUI.DrawTexture(new Rect(GetWidth(100), GetHeight(90), GetWidth(580), GetHeight(334)), levelfailedtxture);
+            if (GUI.Button(new Rect(GetWidth(250), GetHeight(280), GetWidth(130), GetHeight(50)), string.Empty, RestartButtonStyle)) {
                 Application.LoadLevel(Application.loadedLevelName);
                 // Static, so it is cleared as well. LoadLevel completes only at the end of the
                 // frame, and Start resets it too.
                 isCrashed = false;
             }
-            if (UnityEngine.GUI.Button(new Rect((float)GetWidth((float)410), (float)GetHeight((float)280), (float)GetWidth((float)130), (float)GetHeight((float)50)), string.Empty, LevelsButtonStyle)) {
+            if (GUI.Button(new Rect(GetWidth(410), GetHeight(280), GetWidth(130), GetHeight(50)), string.Empty, LevelsButtonStyle)) {
                  Application.LoadLevel("newmenu"); 
             }
             GUI.EndGroup();
         }
         else if (dialog == Dialogstruck.TimeOver) {
             GUI.BeginGroup(GroupRect);
-            GUI.DrawTexture(new Rect((float)GetWidth((float)100), (float)GetHeight((float)90), (float)GetWidth((float)580), (float)GetHeight((float)334)), (Texture)levelfailedtxture);
+            GUI.DrawTexture(new Rect(GetWidth(100), GetHeight(90), GetWidth(580), GetHeight(334)), levelfailedtxture);
            
-            if (UnityEngine.GUI.Button(new Rect((float)GetWidth((float)260), (float)GetHeight((float)280), (float)GetWidth((float)130), (float)GetHeight((float)50)), string.Empty, RestartButtonStyle)) {
+            if (GUI.Button(new Rect(GetWidth(260), GetHeight(280), GetWidth(130), GetHeight(50)), string.Empty, RestartButtonStyle)) {
                 Application.LoadLevel(Application.loadedLevelName);
             }
-            if (UnityEngine.GUI.Button(new Rect((float)GetWidth((float)420), (float)GetHeight((float)280), (float)GetWidth((float)130), (float)GetHeight((float)50)), string.Empty, LevelsButtonStyle)) {
+            if (GUI.Button(new Rect(GetWidth(420), GetHeight(280), GetWidth(130), GetHeight(50)), string.Empty, LevelsButtonStyle)) {
                 Application.LoadLevel("newmenu");
             }
             GUI.EndGroup();
@@ -639,9 +606,9 @@ public class Truck : MonoBehaviour {
         }
         else if (dialog == Dialogstruck.Paused) {
             GUI.BeginGroup(GroupRect);
-            GUI.DrawTexture(new Rect((float)GetWidth((float)100), (float)GetHeight((float)90), (float)GetWidth((float)580), (float)GetHeight((float)334)), (Texture)LevelPausedTexture);
+            GUI.DrawTexture(new Rect(GetWidth(100), GetHeight(90), GetWidth(580), GetHeight(334)), LevelPausedTexture);
            
-            if (UnityEngine.GUI.Button(new Rect((float)GetWidth((float)490), (float)GetHeight((float)280), (float)GetWidth((float)130), (float)GetHeight((float)50)), string.Empty, ResumeButtonStyle)) {
+            if (GUI.Button(new Rect(GetWidth(490), GetHeight(280), GetWidth(130), GetHeight(50)), string.Empty, ResumeButtonStyle)) {
                 isPaused = false;
                 gmstate = gamestatetruck.play;
                 timeDuration += startTime - timer;
@@ -649,10 +616,10 @@ public class Truck : MonoBehaviour {
                 audioSourceBg.mute = false;
             }
 
-            if (UnityEngine.GUI.Button(new Rect((float)GetWidth((float)170), (float)GetHeight((float)280), (float)GetWidth((float)130), (float)GetHeight((float)50)), string.Empty, RestartButtonStyle)) {
+            if (GUI.Button(new Rect(GetWidth(170), GetHeight(280), GetWidth(130), GetHeight(50)), string.Empty, RestartButtonStyle)) {
                 Application.LoadLevel(Application.loadedLevelName);
             }
-            if (UnityEngine.GUI.Button(new Rect((float)GetWidth((float)330), (float)GetHeight((float)280), (float)GetWidth((float)130), (float)GetHeight((float)50)), string.Empty, LevelsButtonStyle)) {
+            if (GUI.Button(new Rect(GetWidth(330), GetHeight(280), GetWidth(130), GetHeight(50)), string.Empty, LevelsButtonStyle)) {
                 Application.LoadLevel("newmenu");
             }
             GUI.EndGroup();
@@ -669,33 +636,33 @@ public class Truck : MonoBehaviour {
         if (cameraCurrentView == CameraAnglestruck.Normal) {
             CameraViewChanged = true;
             cemratuch = true;
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.position = ((Component)this).transform.position;
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.rotation = ((Quaternion)Quaternion.identity);
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.rotation = ((Component)this).transform.rotation;
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.Rotate(new Vector3(26.1409f, 369.7499f, 2.52682f));
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.position = ((Component)((Component)this).transform.FindChild("Main Camera")).transform.position + ((Component)this).transform.forward * (float)-15 + ((Component)this).transform.up * (float)12;
+            transform.FindChild("Main Camera").transform.position = transform.position;
+            transform.FindChild("Main Camera").transform.rotation = Quaternion.identity;
+            transform.FindChild("Main Camera").transform.rotation = transform.rotation;
+            transform.FindChild("Main Camera").transform.Rotate(new Vector3(26.1409f, 369.7499f, 2.52682f));
+            transform.FindChild("Main Camera").transform.position = transform.FindChild("Main Camera").transform.position + transform.forward * -15 + transform.up * 12;
             cameraCurrentView = CameraAnglestruck.BackView;
         }
         else if (cameraCurrentView == CameraAnglestruck.BackView) {
             cemratuch = false;
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.position = ((Component)this).transform.position;
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.rotation = ((Quaternion)Quaternion.identity);
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.rotation = ((Component)this).transform.rotation;
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.Rotate(new Vector3(13.1409f, 369.7499f, 1.52682f));
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.position = ((Component)((Component)this).transform.FindChild("Main Camera")).transform.position + ((Component)this).transform.forward * (float)-20 + ((Component)this).transform.up * (float)8;
+            transform.FindChild("Main Camera").transform.position = transform.position;
+            transform.FindChild("Main Camera").transform.rotation = Quaternion.identity;
+            transform.FindChild("Main Camera").transform.rotation = transform.rotation;
+            transform.FindChild("Main Camera").transform.Rotate(new Vector3(13.1409f, 369.7499f, 1.52682f));
+            transform.FindChild("Main Camera").transform.position = transform.FindChild("Main Camera").transform.position + transform.forward * -20 + transform.up * 8;
             cameraCurrentView = CameraAnglestruck.topview;
         }
         else if (cameraCurrentView == CameraAnglestruck.topview) {
             cemratuch = false;
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.Rotate(new Vector3(-21.80141f, (float)0, (float)0));
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.Translate(new Vector3((float)0, (float)14, (float)8));
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.Rotate(new Vector3((float)70, (float)0, (float)0));
+            transform.FindChild("Main Camera").transform.Rotate(new Vector3(-21.80141f, 0, 0));
+            transform.FindChild("Main Camera").transform.Translate(new Vector3(0, 14, 8));
+            transform.FindChild("Main Camera").transform.Rotate(new Vector3(70, 0, 0));
             cameraCurrentView = CameraAnglestruck.steeringview;
         }
         else if (cameraCurrentView == CameraAnglestruck.steeringview) {
             cemratuch = false;
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.Translate(new Vector3(-5.8f, (float)20, 20.08f));
-            ((Component)((Component)this).transform.FindChild("Main Camera")).transform.Rotate(new Vector3(75.7f, 177.5075f, -4.945145E-06f));
+            transform.FindChild("Main Camera").transform.Translate(new Vector3(-5.8f, 20, 20.08f));
+            transform.FindChild("Main Camera").transform.Rotate(new Vector3(75.7f, 177.5075f, -4.945145E-06f));
             cameraCurrentView = CameraAnglestruck.Normal;
             CameraViewChanged = false;
             cameraCurrentView = CameraAnglestruck.Normal;
@@ -709,11 +676,11 @@ public class Truck : MonoBehaviour {
     /// is unchanged.
     /// </summary>
     public virtual void ShiftGears() {
-        if (!((double)EngineRPM < (double)MaxEngineRPM)) {
+        if (!(EngineRPM < MaxEngineRPM)) {
             int newgear = CurrentGear;
             int index = 0;
             while (index < GearRatio.Length) {
-                if ((double)(FrontLeftWheel.rpm * GearRatio[index]) < (double)MaxEngineRPM) {
+                if (FrontLeftWheel.rpm * GearRatio[index] < MaxEngineRPM) {
                     newgear = index;
                     break;
                 }
@@ -721,11 +688,11 @@ public class Truck : MonoBehaviour {
             }
             CurrentGear = newgear;
         }
-        if (!((double)EngineRPM > (double)MinEngineRPM)) {
+        if (!(EngineRPM > MinEngineRPM)) {
             int newgear = CurrentGear;
             int index = GearRatio.Length - 1;
             while (index >= 0) {
-                if ((double)(FrontLeftWheel.rpm * GearRatio[index]) > (double)MinEngineRPM) {
+                if (FrontLeftWheel.rpm * GearRatio[index] > MinEngineRPM) {
                     newgear = index;
                     break;
                 }
@@ -740,13 +707,13 @@ public class Truck : MonoBehaviour {
     /// 360.
     /// </summary>
     public virtual int GetHeight(float value) {
-        float width = value * (float)100 / (float)480;
-        return UnityBuiltins.parseInt(Screen.height * width / (float)100);
+        float percent = value * 100 / 480;
+        return (int)(Screen.height * percent / 100);
     }
 
     public virtual int GetWidth(float value) {
-        float width = value * (float)100 / (float)800;
-        return UnityBuiltins.parseInt(Screen.width * width / (float)100);
+        float percent = value * 100 / 800;
+        return (int)(Screen.width * percent / 100);
     }
 
     public virtual void showLevelCompleteAdds() {
@@ -771,22 +738,22 @@ public class Truck : MonoBehaviour {
 
     public virtual IEnumerator lights() {
         if (leftturn.activeSelf) {
-            yield return (object)new WaitForSeconds(0.4f);
+            yield return new WaitForSeconds(0.4f);
             leftturn.active = (false);
         }
         else {
-            yield return (object)new WaitForSeconds(0.4f);
+            yield return new WaitForSeconds(0.4f);
             leftturn.active = (true);
         }
     }
 
     public virtual IEnumerator lights1() {
         if (rightturn.activeSelf) {
-            yield return (object)new WaitForSeconds(0.5f);
+            yield return new WaitForSeconds(0.5f);
             rightturn.active = (false);
         }
         else {
-            yield return (object)new WaitForSeconds(0.5f);
+            yield return new WaitForSeconds(0.5f);
             rightturn.active = (true);
         }
     }
@@ -798,7 +765,7 @@ public class Truck : MonoBehaviour {
         int counter = 50;
         while (true) {
             --counter;
-            yield return (object)new WaitForSeconds((float)0);
+            yield return new WaitForSeconds(0);
             if (counter <= 0)
                 break;
         }
@@ -815,7 +782,7 @@ public class Truck : MonoBehaviour {
         int counter = 50;
         while (true) {
             --counter;
-            yield return (object)new WaitForSeconds((float)0);
+            yield return new WaitForSeconds(0);
             if (counter <= 0)
                 break;
         }
@@ -827,7 +794,7 @@ public class Truck : MonoBehaviour {
         int counter = 50;
         while (true) {
             --counter;
-            yield return (object)new WaitForSeconds((float)0);
+            yield return new WaitForSeconds(0);
             if (counter <= 0)
                 break;
         }
