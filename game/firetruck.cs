@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityScript.Lang;
 
 /// <summary>
 /// Drives the truck and runs the level around it. Update handles physics, parking detection and
@@ -314,19 +312,19 @@ public class firetruck : MonoBehaviour
         this.ResumeButtonStyle.active.background = (Texture2D)Resources.Load("resume-btn-on");
         // Layout is authored for an 800x480 screen and scaled. On 1280x720, GetWidth(720) is 1152
         // and GetHeight(335) is 502.
-        firetruck.btnForwardRect = new Rect((float)this.GetWidth(720f), (float)this.GetHeight(335f), (float)this.GetWidth(60f), (float)this.GetHeight(139f));
+        firetruck.btnForwardRect = new Rect(this.GetWidth(720f), this.GetHeight(335f), this.GetWidth(60f), this.GetHeight(139f));
         // This is the pressed variant: 15 units lower and 14 shorter, so the button appears pushed
         // in.
-        firetruck.btnForwardRect1 = new Rect((float)this.GetWidth(720f), (float)this.GetHeight(350f), (float)this.GetWidth(60f), (float)this.GetHeight(125f));
-        firetruck.btnBackwardRect = new Rect((float)this.GetWidth(180f), (float)this.GetHeight(40f), (float)this.GetWidth(150f), (float)this.GetHeight(69f));
-        firetruck.tglbtnParkingRect = new Rect((float)this.GetWidth(660f), (float)this.GetHeight(180f), (float)this.GetWidth(130f), (float)this.GetHeight(130f));
-        firetruck.btnBrakeRect = new Rect((float)this.GetWidth(550f), (float)this.GetHeight(405f), (float)this.GetWidth(150f), (float)this.GetHeight(69f));
-        firetruck.btnBrakeRect1 = new Rect((float)this.GetWidth(550f), (float)this.GetHeight(415f), (float)this.GetWidth(150f), (float)this.GetHeight(59f));
-        this.GroupRect = new Rect(0f, 0f, (float)this.GetWidth(800f), (float)this.GetHeight(480f));
+        firetruck.btnForwardRect1 = new Rect(this.GetWidth(720f), this.GetHeight(350f), this.GetWidth(60f), this.GetHeight(125f));
+        firetruck.btnBackwardRect = new Rect(this.GetWidth(180f), this.GetHeight(40f), this.GetWidth(150f), this.GetHeight(69f));
+        firetruck.tglbtnParkingRect = new Rect(this.GetWidth(660f), this.GetHeight(180f), this.GetWidth(130f), this.GetHeight(130f));
+        firetruck.btnBrakeRect = new Rect(this.GetWidth(550f), this.GetHeight(405f), this.GetWidth(150f), this.GetHeight(69f));
+        firetruck.btnBrakeRect1 = new Rect(this.GetWidth(550f), this.GetHeight(415f), this.GetWidth(150f), this.GetHeight(59f));
+        this.GroupRect = new Rect(0f, 0f, this.GetWidth(800f), this.GetHeight(480f));
         // Unlike the other rects, this one uses raw pixels and is not scaled.
-        this.DialogBoxRect = new Rect((float)(Screen.width / 2 - 380), (float)(Screen.height / 2 - 250), 300f, 300f);
-        this.CameraRect = new Rect((float)this.GetWidth(730f), (float)this.GetHeight(10f), (float)this.GetWidth(60f), (float)this.GetHeight(59f));
-        this.pauseRect = new Rect((float)this.GetWidth(10f), (float)this.GetHeight(10f), (float)this.GetWidth(60f), (float)this.GetHeight(59f));
+        this.DialogBoxRect = new Rect(Screen.width / 2 - 380, Screen.height / 2 - 250, 300f, 300f);
+        this.CameraRect = new Rect(this.GetWidth(730f), this.GetHeight(10f), this.GetWidth(60f), this.GetHeight(59f));
+        this.pauseRect = new Rect(this.GetWidth(10f), this.GetHeight(10f), this.GetWidth(60f), this.GetHeight(59f));
         firetruck.CameraViewChanged = false;
         this.cameraCurrentView = CameraAnglesnew.Normal;
         this.labels.normal.textColor = Color.black;
@@ -358,8 +356,8 @@ public class firetruck : MonoBehaviour
     {
         // Both objects are looked up every frame and must exist in the scene, or the parking check
         // below throws.
-        GameObject gameObject = GameObject.Find("parkingarea");
-        GameObject gameObject2 = GameObject.Find("kipplader");
+        GameObject parkingarea = GameObject.Find("parkingarea");
+        GameObject kipplader = GameObject.Find("kipplader");
         // playstate sets brakeactive during OnGUI while the brake is held. It is cleared here, so
         // the brake lights stay on only while OnGUI keeps setting it.
         if (this.brakeactive)
@@ -367,10 +365,10 @@ public class firetruck : MonoBehaviour
             this.brakelight1.active = true;
             this.brakelight2.active = true;
             int torque = 60;
-            this.FrontLeftWheel.brakeTorque = (float)torque;
-            this.FrontRightWheel.brakeTorque = (float)torque;
-            this.BackLeftWheel.brakeTorque = (float)torque;
-            this.BackRightWheel.brakeTorque = (float)torque;
+            this.FrontLeftWheel.brakeTorque = torque;
+            this.FrontRightWheel.brakeTorque = torque;
+            this.BackLeftWheel.brakeTorque = torque;
+            this.BackRightWheel.brakeTorque = torque;
             this.brakeactive = false;
         }
         else
@@ -404,7 +402,7 @@ public class firetruck : MonoBehaviour
             {
                 this.isPaused = false;
                 this.gmstate = gamestatenew.play;
-                this.timeDuration += (double)(this.startTime - this.timer);
+                this.timeDuration += this.startTime - this.timer;
                 this.audioSourceEngin.mute = false;
                 this.audioSourceBg.mute = false;
             }
@@ -424,13 +422,13 @@ public class firetruck : MonoBehaviour
         }
         // Completion requires the "kipplader" object, not this truck, to sit within ±0.8 on x and
         // z of "parkingarea". Height is ignored.
-        if (gameObject2.transform.position.x <= gameObject.transform.position.x + 0.8f)
+        if (kipplader.transform.position.x <= parkingarea.transform.position.x + 0.8f)
         {
-            if (gameObject2.transform.position.x >= gameObject.transform.position.x - 0.8f)
+            if (kipplader.transform.position.x >= parkingarea.transform.position.x - 0.8f)
             {
-                if (gameObject2.transform.position.z <= gameObject.transform.position.z + 0.8f)
+                if (kipplader.transform.position.z <= parkingarea.transform.position.z + 0.8f)
                 {
-                    if (gameObject2.transform.position.z >= gameObject.transform.position.z - 0.8f)
+                    if (kipplader.transform.position.z >= parkingarea.transform.position.z - 0.8f)
                     {
                         this.levelCompleted = true;
                     }
@@ -468,32 +466,18 @@ public class firetruck : MonoBehaviour
         this.FrontRightWheel.brakeTorque = firetruck.brakevaue;
         this.BackLeftWheel.brakeTorque = firetruck.brakevaue;
         this.BackRightWheel.brakeTorque = firetruck.brakevaue;
-        int touchCount = Input.touchCount;
         // Clean runs on every tracker first. Any tracker whose isDirty is still false after the
         // touch pass below is then ended.
-        IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(this.trackers);
-        while (enumerator.MoveNext())
+        foreach (dumperTouchTracker tracker in this.trackers)
         {
-            object current = enumerator.Current;
-            if (!(current is dumperTouchTracker))
-            {
-                current = RuntimeServices.Coerce(current, typeof(dumperTouchTracker));
-            }
-            dumperTouchTracker tracker = (dumperTouchTracker)current;
             tracker.Clean();
-            UnityRuntimeServices.Update(enumerator, tracker);
         }
         int i = 0;
         Touch[] touches = Input.touches;
         for (int count = touches.Length; i < count; i++)
         {
             // An unknown fingerId reads as null from the Hashtable, and a new tracker is begun.
-            object found = this.trackerLookup[touches[i].fingerId];
-            if (!(found is dumperTouchTracker))
-            {
-                found = RuntimeServices.Coerce(found, typeof(dumperTouchTracker));
-            }
-            dumperTouchTracker touchTracker = (dumperTouchTracker)found;
+            dumperTouchTracker touchTracker = (dumperTouchTracker)this.trackerLookup[touches[i].fingerId];
             if (touchTracker != null)
             {
                 touchTracker.Update(touches[i]);
@@ -506,32 +490,16 @@ public class firetruck : MonoBehaviour
         // Finished trackers are collected first and removed afterwards, because removing from
         // trackers while enumerating it would invalidate the enumerator.
         ArrayList finished = new ArrayList();
-        IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(this.trackers);
-        while (enumerator2.MoveNext())
+        foreach (dumperTouchTracker staleTracker in this.trackers)
         {
-            object current2 = enumerator2.Current;
-            if (!(current2 is dumperTouchTracker))
-            {
-                current2 = RuntimeServices.Coerce(current2, typeof(dumperTouchTracker));
-            }
-            dumperTouchTracker staleTracker = (dumperTouchTracker)current2;
             if (!staleTracker.isDirty)
             {
                 finished.Add(staleTracker);
-                UnityRuntimeServices.Update(enumerator2, staleTracker);
             }
         }
-        IEnumerator enumerator3 = UnityRuntimeServices.GetEnumerator(finished);
-        while (enumerator3.MoveNext())
+        foreach (dumperTouchTracker endedTracker in finished)
         {
-            object current3 = enumerator3.Current;
-            if (!(current3 is dumperTouchTracker))
-            {
-                current3 = RuntimeServices.Coerce(current3, typeof(dumperTouchTracker));
-            }
-            dumperTouchTracker endedTracker = (dumperTouchTracker)current3;
             this.EndTracking(endedTracker);
-            UnityRuntimeServices.Update(enumerator3, endedTracker);
         }
     }
 
@@ -578,7 +546,7 @@ public class firetruck : MonoBehaviour
         this.showgui();
         // This runs after showgui, so the timer text drawn this pass uses the previous pass's
         // Etimer. It is the seconds remaining. For example, 160 minus a startTime of 31 gives 129.
-        this.Etimer = (int)(this.timeDuration - (double)this.startTime);
+        this.Etimer = (int)(this.timeDuration - this.startTime);
     }
 
     public virtual void showgui()
@@ -608,7 +576,7 @@ public class firetruck : MonoBehaviour
                 PlayerPrefs.SetInt("unltotal", Application.loadedLevel + 1);
             }
             PlayerPrefs.Save();
-            this.score = (int)(this.timeDuration - (double)this.startTime);
+            this.score = (int)(this.timeDuration - this.startTime);
             ((dumpertuchsteering)base.GetComponent(typeof(dumpertuchsteering))).enabled = false;
             this.timeCanvas.SetActive(false);
             this.gmstate = gamestatenew.nonplay;
@@ -652,7 +620,7 @@ public class firetruck : MonoBehaviour
             this.startTime = (int)(Time.timeSinceLevelLoad + 1f);
         }
         // The time runs out once startTime reaches timeDuration, which is 160 by default.
-        if ((double)this.startTime < this.timeDuration)
+        if (this.startTime < this.timeDuration)
         {
             this.labels.fontSize = TimerFormat.getFontSize(20);
             if (!this.ISComplete && !this.isPaused && !firetruck.isCrashed)
@@ -727,10 +695,10 @@ public class firetruck : MonoBehaviour
         {
             this.brakeactive = true;
             int torque = 60;
-            this.FrontLeftWheel.brakeTorque = (float)torque;
-            this.FrontRightWheel.brakeTorque = (float)torque;
-            this.BackLeftWheel.brakeTorque = (float)torque;
-            this.BackRightWheel.brakeTorque = (float)torque;
+            this.FrontLeftWheel.brakeTorque = torque;
+            this.FrontRightWheel.brakeTorque = torque;
+            this.BackLeftWheel.brakeTorque = torque;
+            this.BackRightWheel.brakeTorque = torque;
             // The return value is ignored. This only draws the pressed brake texture in the
             // smaller rect.
             GUI.RepeatButton(firetruck.btnBrakeRect1, this.BrakeButtonActiveText);
@@ -763,16 +731,16 @@ public class firetruck : MonoBehaviour
         if (dialog == Dialogsnew.Success)
         {
             GUI.BeginGroup(this.GroupRect);
-            GUI.DrawTexture(new Rect((float)this.GetWidth(100f), (float)this.GetHeight(90f), (float)this.GetWidth(580f), (float)this.GetHeight(334f)), this.TitleTexture);
-            if (GUI.Button(new Rect((float)this.GetWidth(330f), (float)this.GetHeight(280f), (float)this.GetWidth(130f), (float)this.GetHeight(50f)), string.Empty, this.LevelsButtonStyle))
+            GUI.DrawTexture(new Rect(this.GetWidth(100f), this.GetHeight(90f), this.GetWidth(580f), this.GetHeight(334f)), this.TitleTexture);
+            if (GUI.Button(new Rect(this.GetWidth(330f), this.GetHeight(280f), this.GetWidth(130f), this.GetHeight(50f)), string.Empty, this.LevelsButtonStyle))
             {
                 Application.LoadLevel("newmenu");
             }
-            if (GUI.Button(new Rect((float)this.GetWidth(170f), (float)this.GetHeight(280f), (float)this.GetWidth(130f), (float)this.GetHeight(50f)), string.Empty, this.RestartButtonStyle))
+            if (GUI.Button(new Rect(this.GetWidth(170f), this.GetHeight(280f), this.GetWidth(130f), this.GetHeight(50f)), string.Empty, this.RestartButtonStyle))
             {
                 Application.LoadLevel(Application.loadedLevelName);
             }
-            if (GUI.Button(new Rect((float)this.GetWidth(490f), (float)this.GetHeight(280f), (float)this.GetWidth(130f), (float)this.GetHeight(50f)), string.Empty, this.NextButtonStyle))
+            if (GUI.Button(new Rect(this.GetWidth(490f), this.GetHeight(280f), this.GetWidth(130f), this.GetHeight(50f)), string.Empty, this.NextButtonStyle))
             {
                 // selectedLevel and the build index advance together. The next level is expected
                 // at the next build index.
@@ -786,13 +754,13 @@ public class firetruck : MonoBehaviour
             if (dialog == Dialogsnew.Crashed)
             {
                 GUI.BeginGroup(this.GroupRect);
-                GUI.DrawTexture(new Rect((float)this.GetWidth(100f), (float)this.GetHeight(90f), (float)this.GetWidth(580f), (float)this.GetHeight(334f)), this.levelfailedtxture);
-                if (GUI.Button(new Rect((float)this.GetWidth(250f), (float)this.GetHeight(280f), (float)this.GetWidth(130f), (float)this.GetHeight(50f)), string.Empty, this.RestartButtonStyle))
+                GUI.DrawTexture(new Rect(this.GetWidth(100f), this.GetHeight(90f), this.GetWidth(580f), this.GetHeight(334f)), this.levelfailedtxture);
+                if (GUI.Button(new Rect(this.GetWidth(250f), this.GetHeight(280f), this.GetWidth(130f), this.GetHeight(50f)), string.Empty, this.RestartButtonStyle))
                 {
                     Application.LoadLevel(Application.loadedLevelName);
                     firetruck.isCrashed = false;
                 }
-                if (GUI.Button(new Rect((float)this.GetWidth(410f), (float)this.GetHeight(280f), (float)this.GetWidth(130f), (float)this.GetHeight(50f)), string.Empty, this.LevelsButtonStyle))
+                if (GUI.Button(new Rect(this.GetWidth(410f), this.GetHeight(280f), this.GetWidth(130f), this.GetHeight(50f)), string.Empty, this.LevelsButtonStyle))
                 {
                     Application.LoadLevel("newmenu");
                 }
@@ -802,12 +770,12 @@ public class firetruck : MonoBehaviour
             if (dialog == Dialogsnew.TimeOver)
             {
                 GUI.BeginGroup(this.GroupRect);
-                GUI.DrawTexture(new Rect((float)this.GetWidth(100f), (float)this.GetHeight(90f), (float)this.GetWidth(580f), (float)this.GetHeight(334f)), this.levelfailedtxture);
-                if (GUI.Button(new Rect((float)this.GetWidth(260f), (float)this.GetHeight(280f), (float)this.GetWidth(130f), (float)this.GetHeight(50f)), string.Empty, this.RestartButtonStyle))
+                GUI.DrawTexture(new Rect(this.GetWidth(100f), this.GetHeight(90f), this.GetWidth(580f), this.GetHeight(334f)), this.levelfailedtxture);
+                if (GUI.Button(new Rect(this.GetWidth(260f), this.GetHeight(280f), this.GetWidth(130f), this.GetHeight(50f)), string.Empty, this.RestartButtonStyle))
                 {
                     Application.LoadLevel(Application.loadedLevelName);
                 }
-                if (GUI.Button(new Rect((float)this.GetWidth(420f), (float)this.GetHeight(280f), (float)this.GetWidth(130f), (float)this.GetHeight(50f)), string.Empty, this.LevelsButtonStyle))
+                if (GUI.Button(new Rect(this.GetWidth(420f), this.GetHeight(280f), this.GetWidth(130f), this.GetHeight(50f)), string.Empty, this.LevelsButtonStyle))
                 {
                     Application.LoadLevel("newmenu");
                 }
@@ -817,20 +785,20 @@ public class firetruck : MonoBehaviour
             if (dialog == Dialogsnew.Paused)
             {
                 GUI.BeginGroup(this.GroupRect);
-                GUI.DrawTexture(new Rect((float)this.GetWidth(100f), (float)this.GetHeight(90f), (float)this.GetWidth(580f), (float)this.GetHeight(334f)), this.LevelPausedTexture);
-                if (GUI.Button(new Rect((float)this.GetWidth(490f), (float)this.GetHeight(280f), (float)this.GetWidth(130f), (float)this.GetHeight(50f)), string.Empty, this.ResumeButtonStyle))
+                GUI.DrawTexture(new Rect(this.GetWidth(100f), this.GetHeight(90f), this.GetWidth(580f), this.GetHeight(334f)), this.LevelPausedTexture);
+                if (GUI.Button(new Rect(this.GetWidth(490f), this.GetHeight(280f), this.GetWidth(130f), this.GetHeight(50f)), string.Empty, this.ResumeButtonStyle))
                 {
                     this.isPaused = false;
                     this.gmstate = gamestatenew.play;
-                    this.timeDuration += (double)(this.startTime - this.timer);
+                    this.timeDuration += this.startTime - this.timer;
                     this.audioSourceEngin.mute = false;
                     this.audioSourceBg.mute = false;
                 }
-                if (GUI.Button(new Rect((float)this.GetWidth(170f), (float)this.GetHeight(280f), (float)this.GetWidth(130f), (float)this.GetHeight(50f)), string.Empty, this.RestartButtonStyle))
+                if (GUI.Button(new Rect(this.GetWidth(170f), this.GetHeight(280f), this.GetWidth(130f), this.GetHeight(50f)), string.Empty, this.RestartButtonStyle))
                 {
                     Application.LoadLevel(Application.loadedLevelName);
                 }
-                if (GUI.Button(new Rect((float)this.GetWidth(330f), (float)this.GetHeight(280f), (float)this.GetWidth(130f), (float)this.GetHeight(50f)), string.Empty, this.LevelsButtonStyle))
+                if (GUI.Button(new Rect(this.GetWidth(330f), this.GetHeight(280f), this.GetWidth(130f), this.GetHeight(50f)), string.Empty, this.LevelsButtonStyle))
                 {
                     Application.LoadLevel("newmenu");
                 }
@@ -936,7 +904,7 @@ public class firetruck : MonoBehaviour
         // Maps a y value on the 480-high layout to screen pixels, truncated. For example, 240 on a
         // 1080-high screen gives 540.
         float percent = value * 100f / 480f;
-        return UnityBuiltins.parseInt((float)Screen.height * percent / 100f);
+        return (int)(Screen.height * percent / 100f);
     }
 
     public virtual int GetWidth(float value)
@@ -944,7 +912,7 @@ public class firetruck : MonoBehaviour
         // Maps an x value on the 800-wide layout to screen pixels, truncated. For example, 400 on
         // a 1920-wide screen gives 960.
         float percent = value * 100f / 800f;
-        return UnityBuiltins.parseInt((float)Screen.width * percent / 100f);
+        return (int)(Screen.width * percent / 100f);
     }
 
     public virtual void showLevelCompleteAdds()
