@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using Heyzap;
 using UnityEngine;
-using UnityScript.Lang;
 using UnityEngine.UI;
 
 /// <summary>
@@ -260,12 +258,10 @@ public class dumperscript : MonoBehaviour
 
     public virtual void Update()
     {
-        var reserveGear = true;
-
         // Looked up by name every frame. Both objects must exist under these names, or the
         // completion check throws.
-        GameObject a = GameObject.Find("parkingarea");
-        GameObject b = GameObject.Find("kipplader");
+        GameObject parkingarea = GameObject.Find("parkingarea");
+        GameObject kipplader = GameObject.Find("kipplader");
 
         // brakeactive is set by playstate during the GUI pass. The brake lights therefore follow
         // the previous pass's button state, and clearing the flag here turns them off one frame
@@ -295,8 +291,7 @@ public class dumperscript : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             esc = !esc;
-            // reserveGear is always true, so this branch runs when esc has just become true.
-            if (esc == reserveGear)
+            if (esc)
                 if (gmstate == gamestate.play && !ISComplete && !isCrashed)
                 {
                     isPaused = true;
@@ -343,7 +338,7 @@ public class dumperscript : MonoBehaviour
 
         // Complete when the kipplader origin is within 1.8 units of the parkingarea origin on both
         // x and z, a 3.6 by 3.6 square. Height is ignored.
-        if (!(b.transform.position.x > a.transform.position.x + 1.8f || b.transform.position.x < a.transform.position.x - 1.8f || b.transform.position.z > a.transform.position.z + 1.8f || b.transform.position.z < a.transform.position.z - 1.8f))
+        if (!(kipplader.transform.position.x > parkingarea.transform.position.x + 1.8f || kipplader.transform.position.x < parkingarea.transform.position.x - 1.8f || kipplader.transform.position.z > parkingarea.transform.position.z + 1.8f || kipplader.transform.position.z < parkingarea.transform.position.z - 1.8f))
             levelCompleted = true;
 
         // Only the front wheels are driven, and torque falls as the ratio rises: 50 / 2 × 1 = 25.
@@ -374,20 +369,12 @@ public class dumperscript : MonoBehaviour
         BackLeftWheel.brakeTorque = brakevaue;
         BackRightWheel.brakeTorque = brakevaue;
 
-        int touchCount = Input.touchCount;
         // Touch handling runs in three passes: clean every tracker, apply this frame's touches by
         // fingerId, then end each tracker whose isDirty is still false. A tracker survives the
         // frame only if it is dirty after this frame's touches were applied.
-        IEnumerator enumerator = trackers.GetEnumerator();
-        while (enumerator.MoveNext())
+        foreach (dumperTouchTracker tracker in trackers)
         {
-            object current = enumerator.Current;
-            dumperTouchTracker tracker;
-            if (!(current is dumperTouchTracker))
-                current = (dumperTouchTracker)RuntimeServices.Coerce(current, typeof(dumperTouchTracker));
-            tracker = (dumperTouchTracker)current;
             tracker.Clean();
-            UnityRuntimeServices.Update(enumerator, tracker);
         }
 
         Touch[] touches;
@@ -397,12 +384,7 @@ public class dumperscript : MonoBehaviour
 
             // Hashtable returns null for a fingerId it has never seen, which sends that touch to
             // BeginTracking.
-            object index = trackerLookup[touches[i].fingerId];
-
-            if (!(index is dumperTouchTracker))
-                index = (dumperTouchTracker)RuntimeServices.Coerce(index, typeof(dumperTouchTracker));
-
-            tracker2 = (dumperTouchTracker)index;
+            tracker2 = (dumperTouchTracker)trackerLookup[touches[i].fingerId];
 
             if (tracker2 != null)
                 tracker2.Update(touches[i]);
@@ -413,32 +395,16 @@ public class dumperscript : MonoBehaviour
         // Trackers to end are gathered into a separate list first, because removing from trackers
         // while its enumerator is live would make MoveNext throw.
         ArrayList diableTrackers = new ArrayList();
-        IEnumerator enumerator2 = trackers.GetEnumerator();
-        while (enumerator2.MoveNext())
+        foreach (dumperTouchTracker tracker3 in trackers)
         {
-            object current2 = enumerator2.Current;
-            dumperTouchTracker tracker3;
-            if (!(current2 is dumperTouchTracker))
-                current2 = (dumperTouchTracker)RuntimeServices.Coerce(current2, typeof(dumperTouchTracker));
-
-            tracker3 = (dumperTouchTracker)current2;
             if (!tracker3.isDirty)
             {
                 diableTrackers.Add(tracker3);
-                UnityRuntimeServices.Update(enumerator2, tracker3);
             }
         }
-        IEnumerator enumerator3 = diableTrackers.GetEnumerator();
-        while (enumerator3.MoveNext())
+        foreach (dumperTouchTracker tracker4 in diableTrackers)
         {
-            object current3 = enumerator3.Current;
-            dumperTouchTracker tracker4;
-            if (!(current3 is dumperTouchTracker))
-                current3 = (dumperTouchTracker)RuntimeServices.Coerce(current3, typeof(dumperTouchTracker));
-
-            tracker4 = (dumperTouchTracker)current3;
             EndTracking(tracker4);
-            UnityRuntimeServices.Update(enumerator3, tracker4);
         }
     }
 
@@ -705,7 +671,7 @@ public class dumperscript : MonoBehaviour
                 {
                     StartCoroutine(Load());
                     Application.LoadLevel(Application.loadedLevelName);
-                    if (RuntimeServices.EqualityOperator(PlayerPrefs.GetString("mysoundon"), 0))
+                    if (Equals(PlayerPrefs.GetString("mysoundon"), 0))
                     {
 
                     }
@@ -721,7 +687,7 @@ public class dumperscript : MonoBehaviour
                 {
                     StartCoroutine(Load());
                     Application.LoadLevel(Application.loadedLevelName);
-                    if (RuntimeServices.EqualityOperator(PlayerPrefs.GetString("mysoundon"), 0))
+                    if (Equals(PlayerPrefs.GetString("mysoundon"), 0))
                     {
 
                     }
@@ -745,7 +711,7 @@ public class dumperscript : MonoBehaviour
                     // selectedLevel and the build index both advance by one together.
                     PlayerPrefs.SetInt("selectedLevel", PlayerPrefs.GetInt("selectedLevel") + 1);
                     Application.LoadLevel(Application.loadedLevel + 1);
-                    if (RuntimeServices.EqualityOperator(PlayerPrefs.GetString("mysoundon"), 0))
+                    if (Equals(PlayerPrefs.GetString("mysoundon"), 0))
                     {
 
                     }
