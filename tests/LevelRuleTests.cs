@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityStandIn;
 using Xunit;
 
-/// <summary>The rules that the level jobs rest on, in each controller.</summary>
+/// <summary>The rules that the levels rest on, in each controller.</summary>
 public class LevelRuleTests : Play
 {
     [Theory, MemberData(nameof(Controllers))]

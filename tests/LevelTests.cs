@@ -11,7 +11,7 @@ public class LevelTests : Play
     static int Loads(int index) { return Player.Said.Count(s => s.StartsWith("scene loaded: " + index + " ")); }
 
     [Theory, MemberData(nameof(Controllers))]
-    public void D1_fingers_drive_steer_brake_and_shift_and_the_gear_follows_the_wheels(string build)
+    public void Fingers_drive_steer_brake_and_shift_and_the_gear_follows_the_wheels(string build)
     {
         Level(build);
         Run("touch 1 750 400", "touch 2 100 300", "touch 3 " + Brake(build), "wait 1");
@@ -37,7 +37,7 @@ public class LevelTests : Play
     }
 
     [Theory, MemberData(nameof(Controllers))]
-    public void D2_parking_completes_the_level_stores_progress_and_its_buttons_work(string build)
+    public void Parking_completes_the_level_stores_progress_and_its_buttons_work(string build)
     {
         Level(build, "unlockLevels=1");
         int n = Application.loadedLevel;
@@ -65,7 +65,7 @@ public class LevelTests : Play
     }
 
     [Theory, MemberData(nameof(Controllers))]
-    public void D3_touching_traffic_shows_the_crash_dialog(string build)
+    public void Touching_traffic_shows_the_crash_dialog(string build)
     {
         Level(build);
         int n = Application.loadedLevel;
@@ -84,7 +84,7 @@ public class LevelTests : Play
     }
 
     [Theory, MemberData(nameof(Controllers))]
-    public void D4_the_timer_counts_down_from_160_s_to_the_time_over_dialog(string build)
+    public void The_timer_counts_down_from_160_s_to_the_time_over_dialog(string build)
     {
         Level(build);
         int n = Application.loadedLevel;
@@ -108,7 +108,7 @@ public class LevelTests : Play
     }
 
     [Theory, MemberData(nameof(Controllers))]
-    public void D5_pause_stops_time_and_resume_plays_on_with_the_countdown(string build)
+    public void Pause_stops_time_and_resume_plays_on_with_the_countdown(string build)
     {
         Level(build);
         int n = Application.loadedLevel;
@@ -140,7 +140,7 @@ public class LevelTests : Play
     }
 
     [Theory, MemberData(nameof(Controllers))]
-    public void D6_the_camera_cycles_through_four_views(string build)
+    public void The_camera_cycles_through_four_views(string build)
     {
         Level(build);
         Transform camera = Scenes.Truck.transform.FindChild("Main Camera");
@@ -158,7 +158,7 @@ public class LevelTests : Play
     [InlineData("truck", 0)]
     [InlineData("firetruck", 1)]
     [InlineData("firetruck", 0)]
-    public void D7_engine_sounds_play_only_with_sound_on(string build, int sound)
+    public void Engine_sounds_play_only_with_sound_on(string build, int sound)
     {
         Level(build, "mysoundon=" + sound);
         Run("wait 2");
@@ -168,7 +168,7 @@ public class LevelTests : Play
     }
 
     [Fact]
-    public void D8_dumper_shows_ads_on_pause_crash_and_completion_and_hides_them_after()
+    public void Dumper_shows_ads_on_pause_crash_and_completion_and_hides_them_after()
     {
         Level("dumper");
         Tap("pause");

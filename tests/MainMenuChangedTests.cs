@@ -6,7 +6,7 @@ using Xunit;
 public class MainMenuChangedTests : Play
 {
     [Fact]
-    public void M1_sound_setting_is_applied_at_start_and_kept_across_a_restart()
+    public void Sound_setting_is_applied_at_start_and_kept_across_a_restart()
     {
         Boot("dumper", "mysoundon=0");
         Assert.True(On("soundOff"));
@@ -26,7 +26,7 @@ public class MainMenuChangedTests : Play
     }
 
     [Fact]
-    public void M2_level_select_previews_the_picked_level_and_its_start_or_lock()
+    public void Level_select_previews_the_picked_level_and_its_start_or_lock()
     {
         Boot("dumper", "unltotal=4");
         Run("press playpress");
@@ -51,7 +51,7 @@ public class MainMenuChangedTests : Play
     }
 
     [Fact]
-    public void M3_a_level_start_hides_the_banner_starts_the_spinner_and_loads_index_N_plus_1()
+    public void A_level_start_hides_the_banner_starts_the_spinner_and_loads_index_N_plus_1()
     {
         Boot("dumper", "unltotal=9");
         Run("press level2press");
@@ -70,7 +70,7 @@ public class MainMenuChangedTests : Play
     }
 
     [Fact]
-    public void M4_escape_asks_to_quit_muted_and_no_or_escape_come_back()
+    public void Escape_asks_to_quit_muted_and_no_or_escape_come_back()
     {
         Boot("dumper");
         Run("key escape", "frames 1");
@@ -97,7 +97,7 @@ public class MainMenuChangedTests : Play
     }
 
     [Fact]
-    public void M4_escape_leaves_stored_sound_off_muted()
+    public void Escape_leaves_stored_sound_off_muted()
     {
         Boot("dumper", "mysoundon=0");
         Run("key escape", "frames 1", "press nopress");
@@ -105,14 +105,14 @@ public class MainMenuChangedTests : Play
     }
 
     [Fact]
-    public void M5_help_about_and_credits_overlays_hide_and_bring_back_the_back_button()
+    public void Help_about_and_credits_overlays_hide_and_bring_back_the_back_button()
     {
         Boot("dumper");
         Overlays();
     }
 
     [Fact]
-    public void M6_links_open_their_pages_and_share_shares_the_store_link()
+    public void Links_open_their_pages_and_share_shares_the_store_link()
     {
         Boot("dumper");
         Run("press fbpress", "press morepress", "press ratepress", "press sharepress");
@@ -126,7 +126,7 @@ public class MainMenuChangedTests : Play
     }
 
     [Fact]
-    public void M7_banner_shows_at_start_and_play_hides_the_interstitial()
+    public void Banner_shows_at_start_and_play_hides_the_interstitial()
     {
         Boot("dumper");
         Assert.True(Said("ad: banner shown"));

@@ -6,7 +6,7 @@ using Xunit;
 public class TruckMenuTests : Play
 {
     [Theory, MemberData(nameof(TruckMenus))]
-    public void N1_start_opens_the_levels_that_unltotal_unlocks(string build)
+    public void Start_opens_the_levels_that_unltotal_unlocks(string build)
     {
         Boot(build, "unltotal=3");
         Assert.True(On("btn1") && On("btn2") && On("btn3") && On("btn4u"));
@@ -28,7 +28,7 @@ public class TruckMenuTests : Play
     }
 
     [Theory, MemberData(nameof(TruckMenus))]
-    public void N2_sound_buttons_store_the_choice_and_switch_the_menus_audio(string build)
+    public void Sound_buttons_store_the_choice_and_switch_the_menus_audio(string build)
     {
         Boot(build);
         AudioListener listener = Object("menu").GetComponent<AudioListener>();
@@ -69,7 +69,7 @@ public class TruckMenuTests : Play
     }
 
     [Theory, MemberData(nameof(TruckMenus))]
-    public void N3_help_pages_turn_right_and_left_and_the_overlays_open_and_close(string build)
+    public void Help_pages_turn_right_and_left_and_the_overlays_open_and_close(string build)
     {
         Boot(build);
         Page(1);
@@ -88,7 +88,7 @@ public class TruckMenuTests : Play
     [Theory]
     [InlineData("truck", new[] { 5, 6, 7, 8, 5, 6 })]
     [InlineData("firetruck", new[] { 1, 2, 3, 4, 5, 6 })]
-    public void N4_play_back_quit_and_each_level_button(string build, int[] indices)
+    public void Play_back_quit_and_each_level_button(string build, int[] indices)
     {
         Boot(build);
         Run("press playpress");
