@@ -342,13 +342,13 @@ public class Truck : MonoBehaviour {
         }
         // Trackers to end go into a separate list first, because removing from trackers while
         // enumerating it would throw.
-        ArrayList arrayList = new ArrayList();
+        ArrayList finished = new ArrayList();
         foreach (dumperTouchTracker tracker2 in trackers) {
             if (!tracker2.isDirty) {
-                arrayList.Add(tracker2);
+                finished.Add(tracker2);
             }
         }
-        foreach (dumperTouchTracker tracker3 in arrayList) {
+        foreach (dumperTouchTracker tracker3 in finished) {
             this.EndTracking(tracker3);
         }
     }
